@@ -63,6 +63,10 @@ namespace SuperMap.Desktop
                 // AddNewFlowDataInstance.
                 m_listViewInstances.SmallImageList = new ImageList() { ImageSize = new Size(18, 18) };
                 m_listViewInstances.SmallImageList.Images.Add(SuperMap.Desktop.UI.Properties.ControlsResources.Image_RecentUse);
+                for (int i = 0; i < RealTimeFlowDataManager.FlowDataManager.Count; i++)
+                {
+                    m_listViewInstances.Items.Add(new FlowDataListViewItem(RealTimeFlowDataManager.FlowDataManager[i], 0));
+                }
 
                 m_controlFlowDataParameter= new ControlFlowDataParameter();
                 m_controlFlowDataParameter.Dock = DockStyle.Fill;
@@ -279,6 +283,10 @@ namespace SuperMap.Desktop
                             {
                                 flowDataParameter.Instance = flowDataInstance;
                                 RealTimeFlowDataManager.FlowDataManager.Save();
+                                if (flowDataParameter.IsAddToMap)
+                                {
+                                    new FormMap(flowDataParameter.DatasetMemory).Show();
+                                }
                             }));
                         }
                     }, null, 0, 500); 

@@ -8,7 +8,7 @@ namespace SuperMap.Desktop
 {
     /// <summary>
     /// Client that connects to the stream data proxy at an address given as "host:port" and sends
-    /// the login command once the connection is up.
+    /// the test login command once the connection is up.
     /// </summary>
     class NettyClient
     {
@@ -49,10 +49,10 @@ namespace SuperMap.Desktop
                 string[] addressPath = m_url.Split(':');
 
                 m_channel = await bootstrap.ConnectAsync(addressPath[0], Convert.ToInt32(addressPath[1]));
-                m_connectState = m_channel == null ? ConnectState.Failure : ConnectState.Success;
+                m_connectState = m_channel == null ? ConnectState.Failed : ConnectState.Succeed;
                 if (m_channel != null)
                 {
-                    await m_channel.WriteAndFlushAsync(CommonToolkit.RealTimeFlowData.GetConnectNettyLoginCommand());
+                    await m_channel.WriteAndFlushAsync(CommonToolkit.RealTimeFlowData.GetTestLoginCommand());
                 }
             }
             catch

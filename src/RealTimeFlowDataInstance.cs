@@ -283,8 +283,8 @@ namespace SuperMap.Desktop
 
 		#region public方法
 		/// <summary>
-		/// async void, so callers cannot await it or observe a failure; errors only reach the
-		/// output window. The save thread is started even if the channel is null.
+		/// async void, so callers cannot await it; a failure sets ConnectState to Failed and is
+		/// reported to the output window. The save thread is started even if the channel is null.
 		/// </summary>
 		public async void Connect()
 		{
@@ -317,6 +317,7 @@ namespace SuperMap.Desktop
 			}
 			catch (Exception e)
 			{
+				m_connectState = ConnectState.Failed;
 				Application.ActiveApplication.Output.Output(e.Message, InfoType.Exception);
 			}
 		}

@@ -219,6 +219,7 @@ namespace SuperMap.Desktop
 			XmlDocument xmlDoc = new XmlDocument();
 			try
 			{
+				xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null));
 				XmlElement rootElement = xmlDoc.CreateElement("RealTimeFlowDatas");
 				xmlDoc.AppendChild(rootElement);
 				foreach (var item in m_realTimeFlowDataParameters)

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using DevExpress.XtraEditors;
-using SuperMap.Desktop.RealTimeFlowDataManager;
+using static SuperMap.Desktop.RealTimeFlowDataManager;
 using System.Linq;
 
 namespace SuperMap.Desktop
@@ -364,19 +364,19 @@ namespace SuperMap.Desktop
                 {
                     // The save dataset is reused only while its name and datasource still match
                     // the settings; otherwise it is looked up again or created. The save
-                    // datasource must be set before this point.
-                    if (this.m_datasetSave == null || !this.m_datasetSave.Name.Equals(this.m_datasetName) || this.m_datasetSave.Datasource != this.m_datasourceSave)
+                    // datasource is resolved by its name.
+                    if (this.m_datasetSave == null || !this.m_datasetSave.Name.Equals(this.m_datasetName) || this.m_datasetSave.Datasource != this.ResultDatasource)
                     {
-                        if (this.m_datasourceSave.Datasets.IndexOf(this.m_datasetName) != -1)
+                        if (this.ResultDatasource.Datasets.IndexOf(this.m_datasetName) != -1)
                         {
-                            this.m_datasetSave = (DatasetVector)this.m_datasourceSave.Datasets[this.m_datasetName];
+                            this.m_datasetSave = (DatasetVector)this.ResultDatasource.Datasets[this.m_datasetName];
                         }
                         else
                         {
                             DatasetVectorInfo datasetVectorInfo = new DatasetVectorInfo();
                             datasetVectorInfo.Type = this.m_datasetType;
                             datasetVectorInfo.Name = this.m_datasetName;
-                            this.m_datasetSave = this.m_datasourceSave.Datasets.Create(datasetVectorInfo);
+                            this.m_datasetSave = this.ResultDatasource.Datasets.Create(datasetVectorInfo);
                             this.m_datasetSave.PrjCoordSys = new PrjCoordSys(PrjCoordSysType.EarthLongitudeLatitude);
                         }
                     }
