@@ -22,8 +22,10 @@ namespace RealTimeFlowData.Tests
             new FlowDataField("Speed", "42", "Speed", FieldType.Int64)
         };
 
-        private static RealTimeFlowDataInstance Start(RealTimeFlowDataParameter parameter, Service service)
+        private static RealTimeFlowDataInstance Start(Service service, out RealTimeFlowDataParameter parameter, bool isSaveData = false)
         {
+            parameter = NewParameter(service.Address, Fields);
+            parameter.IsSaveData = isSaveData;
             parameter.ParameterProcess();
             RealTimeFlowDataInstance instance = new RealTimeFlowDataInstance(parameter);
             instance.Connect();
@@ -37,8 +39,7 @@ namespace RealTimeFlowData.Tests
         {
             using (Service service = new Service())
             {
-                RealTimeFlowDataParameter parameter = NewParameter(service.Address, Fields);
-                RealTimeFlowDataInstance instance = Start(parameter, service);
+                RealTimeFlowDataInstance instance = Start(service, out RealTimeFlowDataParameter parameter, true);
                 int changes = 0;
                 parameter.RealTimeFlowDataChanged += args => changes++;
 
@@ -61,8 +62,7 @@ namespace RealTimeFlowData.Tests
         {
             using (Service service = new Service())
             {
-                RealTimeFlowDataParameter parameter = NewParameter(service.Address, Fields);
-                RealTimeFlowDataInstance instance = Start(parameter, service);
+                RealTimeFlowDataInstance instance = Start(service, out RealTimeFlowDataParameter parameter, true);
                 for (int i = 0; i <= 10000; i++)
                 {
                     instance.ParseVectorAndVideo(JObject.Parse(Vector("car-" + i, i)));
@@ -83,9 +83,7 @@ namespace RealTimeFlowData.Tests
         {
             using (Service service = new Service())
             {
-                RealTimeFlowDataParameter parameter = NewParameter(service.Address, Fields);
-                parameter.IsSaveData = false;
-                RealTimeFlowDataInstance instance = Start(parameter, service);
+                RealTimeFlowDataInstance instance = Start(service, out RealTimeFlowDataParameter parameter);
                 List<Record> records = new List<Record>();
                 parameter.RealTimeFlowDataChanged += args => records.AddRange(parameter.DatasetMemory.Records);
 
@@ -106,9 +104,7 @@ namespace RealTimeFlowData.Tests
         {
             using (Service service = new Service())
             {
-                RealTimeFlowDataParameter parameter = NewParameter(service.Address, Fields);
-                parameter.IsSaveData = false;
-                RealTimeFlowDataInstance instance = Start(parameter, service);
+                RealTimeFlowDataInstance instance = Start(service, out RealTimeFlowDataParameter parameter);
                 ConcurrentQueue<JObject> passedOn = new ConcurrentQueue<JObject>();
                 parameter.RealTimeFlowDataChanged += args =>
                 {
@@ -143,9 +139,7 @@ namespace RealTimeFlowData.Tests
         {
             using (Service service = new Service())
             {
-                RealTimeFlowDataParameter parameter = NewParameter(service.Address, Fields);
-                parameter.IsSaveData = false;
-                RealTimeFlowDataInstance instance = Start(parameter, service);
+                RealTimeFlowDataInstance instance = Start(service, out RealTimeFlowDataParameter parameter);
 
                 SuperMap.Desktop.CommonToolkit.RealTimeFlowData.SendStartVideoCommand(instance, "b1", new JObject { ["Face"] = 1 }, FlowDataCommand.NEED_VIDEO_RESULT);
                 SuperMap.Desktop.CommonToolkit.RealTimeFlowData.SendStopVideoCommand(instance, "b1");

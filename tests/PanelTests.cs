@@ -162,6 +162,7 @@ namespace RealTimeFlowData.Tests
                 WaitFor(() => !saveThread.IsAlive);
                 instance.ParseVectorAndVideo(JObject.Parse(Vector("late", 1)));
                 Assert.Empty(Field<IList>(instance, "m_tempGeometries"));
+                Assert.Null(Field<object>(instance, "m_timerRefreshMap"));
             }
         }
 
@@ -197,6 +198,7 @@ namespace RealTimeFlowData.Tests
                 Select(panel, 0);
                 Click(panel, "m_toolStripButtonPlay");
                 WaitFor(() => loaded.Instance != null);
+                Assert.Equal(RealTimeFlowDataState.RUNNING, loaded.RealTimeFlowDataState);
                 Assert.Same(saved.ResultDataset, loaded.ResultDataset);
                 Assert.Equal("Velocity", loaded.GetValidKey().Single().FieldName);
                 loaded.Instance.Stop();

@@ -109,6 +109,8 @@ namespace RealTimeFlowData.Tests
 
             RealTimeFlowDataParameter loaded = new RealTimeFlowDataParameter();
             loaded.FromXML((XmlElement)root.FirstChild);
+            loaded.ParameterProcess();
+            Assert.Equal(RealTimeFlowDataState.RUNNING, loaded.RealTimeFlowDataState);
             Assert.Equal(new object[] { parameter.Name, "127.0.0.1:9", true, 750d, FlowDataSaveMode.APPEND }, new object[] { loaded.Name, loaded.Address, loaded.IsSaveData, loaded.RefreshTimeInterval, loaded.SaveMode });
             Assert.Same(parameter.ResultDataset, loaded.ResultDataset);
             FlowDataField field = loaded.GetFieldsConnectKey().Single();

@@ -69,8 +69,6 @@ namespace SuperMap.Data
     {
         private readonly List<Datasource> m_items = new List<Datasource>();
 
-        public int Count => m_items.Count;
-
         public Datasource this[string alias] => m_items.FirstOrDefault(d => string.Equals(d.Alias, alias, StringComparison.OrdinalIgnoreCase));
 
         public bool Contains(string alias) => this[alias] != null;
@@ -118,8 +116,6 @@ namespace SuperMap.Data
         {
             m_datasource = datasource;
         }
-
-        public int Count => m_items.Count;
 
         public Dataset this[string name] => m_items.FirstOrDefault(d => string.Equals(d.Name, name, StringComparison.OrdinalIgnoreCase));
 

@@ -34,10 +34,7 @@ namespace SuperMap.Desktop
     {
         protected CtrlAction(IBaseItem caller)
         {
-            Caller = caller;
         }
-
-        public IBaseItem Caller { get; }
 
         public virtual void Run()
         {
@@ -202,7 +199,8 @@ namespace SuperMap.Desktop
             Label view = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
             Controls.Add(view);
             Text = dataset.Name;
-            Size = new Size(360, 200);
+            StartPosition = FormStartPosition.Manual;
+            Bounds = new Rectangle(600, 100, 360, 200);
             Map = new Map(dataset, view);
         }
 
