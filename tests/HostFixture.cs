@@ -145,7 +145,7 @@ namespace RealTimeFlowData.Tests
             RealTimeFlowDataParameter parameter = new RealTimeFlowDataParameter();
             parameter.Name = "Feed" + Guid.NewGuid().ToString("N").Substring(0, 6);
             parameter.Address = address;
-            parameter.RefreshTimeInterval = 200;
+            parameter.RefreshTimeInterval = 400;
             parameter.ResultDatasource = Saved;
             parameter.DatasetName = Saved.Datasets.GetAvailableDatasetName("Result");
             parameter.IsAddToMap = false;

@@ -88,7 +88,6 @@ namespace StreamDataService
                 string frame;
                 while ((frame = client.Read()) != null)
                 {
-                    FrameReceived?.Invoke(name, frame);
                     if ((int?)JObject.Parse(frame)["Type"] == 100 && !client.IsLoggedIn)
                     {
                         client.IsLoggedIn = true;
@@ -98,6 +97,7 @@ namespace StreamDataService
                         }
                         new Thread(() => Feed(client)) { IsBackground = true }.Start();
                     }
+                    FrameReceived?.Invoke(name, frame);
                 }
             }
             catch (Exception ex)
