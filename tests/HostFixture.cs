@@ -35,6 +35,7 @@ namespace RealTimeFlowData.Tests
             Thread thread = new Thread(() =>
             {
                 Application.ActiveApplication = new Application();
+                Host.Window = Application.ActiveApplication.MainForm;
                 Application.ActiveApplication.Workspace.Datasources.Create(new DatasourceConnectionInfo { EngineType = EngineType.Memory, Alias = "SavedData" });
                 Application.ActiveApplication.MainForm.Load += (s, e) => ready.Set();
                 System.Windows.Forms.Application.Run(Application.ActiveApplication.MainForm);
@@ -47,7 +48,7 @@ namespace RealTimeFlowData.Tests
 
     internal static class Host
     {
-        internal static MainForm Window => Application.ActiveApplication.MainForm;
+        internal static MainForm Window { get; set; }
 
         internal static Datasource Saved => Application.ActiveApplication.Workspace.Datasources["SavedData"];
 

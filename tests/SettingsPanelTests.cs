@@ -7,7 +7,6 @@ using SuperMap.Desktop;
 using SuperMap.Desktop.Properties;
 using Xunit;
 using static RealTimeFlowData.Tests.Host;
-using Application = SuperMap.Desktop.Application;
 
 namespace RealTimeFlowData.Tests
 {
@@ -114,21 +113,15 @@ namespace RealTimeFlowData.Tests
             Assert.Equal(FlowDataSaveMode.APPEND, parameter.SaveMode);
             Assert.Same(OnUi(() => Field<SuperMap.Desktop.UI.ComboBoxDataset>(control, "m_comboBoxDataset").SelectedDataset), parameter.ResultDataset);
 
-            ControlFlowDataParameter bare = OnUi(() =>
+            OnUi(() => Field<CheckBox>(control, "m_CheckBoxSaveData").Checked = true);
+            Assert.True(parameter.IsSaveData);
+            OnUi(() =>
             {
-                Application host = Application.ActiveApplication;
-                Application.ActiveApplication = new Application();
-                try
-                {
-                    return new ControlFlowDataParameter();
-                }
-                finally
-                {
-                    Application.ActiveApplication = host;
-                }
+                Field<ComboBox>(control, "m_comboBoxDatasource").SelectedIndex = -1;
+                typeof(ControlFlowDataParameter).GetMethod("CheckUIEnabled", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, null);
             });
-            Assert.False(bare.FlowDataParameter.IsSaveData);
-            Assert.False(OnUi(() => Field<CheckBox>(bare, "m_CheckBoxSaveData").Enabled));
+            Assert.False(parameter.IsSaveData);
+            Assert.False(OnUi(() => Field<CheckBox>(control, "m_CheckBoxSaveData").Enabled));
         }
     }
 }
