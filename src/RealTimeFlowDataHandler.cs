@@ -22,7 +22,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                AbstractByteBuffer buffer = msg as AbstractByteBuffer;
+                IByteBuffer buffer = msg as IByteBuffer;
                 if (buffer != null)
                 {
                     // Each frame is one whole UTF-8 JSON text, because the length-field decoder
@@ -107,7 +107,7 @@ namespace SuperMap.Desktop
         protected override void ChannelRead0(IChannelHandlerContext ctx, object msg)
         {
 
-            AbstractByteBuffer buffer = msg as AbstractByteBuffer;
+            IByteBuffer buffer = msg as IByteBuffer;
             if (buffer != null)
             {
                 string strResult = buffer.ToString(Encoding.UTF8);

@@ -30,6 +30,9 @@ namespace RealTimeFlowData.Tests
     {
         public HostFixture()
         {
+            // DotNetty wraps a sample of its buffers to track leaks; tracking all of them makes
+            // every received frame such a wrapped buffer.
+            DotNetty.Common.ResourceLeakDetector.Level = DotNetty.Common.ResourceLeakDetector.DetectionLevel.Paranoid;
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "flowdata-" + Guid.NewGuid().ToString("N")));
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
@@ -81,7 +84,7 @@ namespace RealTimeFlowData.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
-        internal static void WaitFor(Func<bool> condition, int milliseconds = 8000)
+        internal static void WaitFor(Func<bool> condition, int milliseconds = 15000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (!condition())

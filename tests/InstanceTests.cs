@@ -114,22 +114,18 @@ namespace RealTimeFlowData.Tests
                     }
                 };
 
-                service.Server.Send("{\"Type\":1,\"RTSP\":\"rtsp://camera/1\",\"OrderID\":\"v1\",\"BroadcastID\":\"b1\"}");
-                JObject reply = service.WaitForFrame(f => (string)f["OrderID"] == "v1");
-                Assert.Equal(200, (int)reply["Type"]);
-                Assert.Equal("b1", (string)reply["BroadcastID"]);
-                service.Server.Send("{\"Type\":1,\"RTSP\":\"\",\"OrderID\":\"v2\"}");
-                Assert.Equal(400, (int)service.WaitForFrame(f => (string)f["OrderID"] == "v2")["Type"]);
-                service.Server.Send("{\"Type\":2,\"OrderID\":\"i1\"}");
-                Assert.Equal(200, (int)service.WaitForFrame(f => (string)f["OrderID"] == "i1")["Type"]);
-                service.Server.Send("{\"Type\":3,\"OrderID\":\"d1\"}");
-                Assert.Equal(200, (int)service.WaitForFrame(f => (string)f["OrderID"] == "d1")["Type"]);
-                service.Server.Send("{\"Type\":500,\"Message\":\"no order\"}");
-                service.Server.Send("{\"Type\":403,\"OrderID\":\"e1\"}");
+                foreach (string message in new[] { "{\"Type\":1,\"RTSP\":\"rtsp://camera/1\",\"OrderID\":\"v1\",\"BroadcastID\":\"b1\"}",
+                    "{\"Type\":1,\"RTSP\":\"\",\"OrderID\":\"v2\"}", "{\"Type\":2,\"OrderID\":\"i1\"}", "{\"Type\":3,\"OrderID\":\"d1\"}",
+                    "{\"Type\":500,\"Message\":\"no order\"}", "{\"Type\":403,\"OrderID\":\"e1\"}" })
+                {
+                    service.Server.Send(message);
+                }
 
                 WaitFor(() => passedOn.Any(m => (string)m["OrderID"] == "e1"));
                 Assert.Equal(new[] { "v1", "v2", "i1", "d1", "e1" }, passedOn.Select(m => (string)m["OrderID"]));
-                Assert.Equal(4, service.Frames.Count(f => f["OrderID"] != null));
+                WaitFor(() => service.Frames.Count(f => f["OrderID"] != null) == 4);
+                Assert.Equal(new[] { "v1:200:b1", "v2:400", "i1:200", "d1:200" }, service.Frames.Where(f => f["OrderID"] != null)
+                    .Select(f => f["OrderID"] + ":" + f["Type"] + ((string)f["OrderID"] == "v1" ? ":" + f["BroadcastID"] : "")));
                 instance.Stop();
             }
         }
