@@ -24,7 +24,7 @@ namespace SuperMap.Mapping
         /// </summary>
         public void Refresh()
         {
-            m_view.Text = Dataset.Name + ": " + Dataset.Records.Count + " records";
+            m_view.Text = Dataset.Name + ": " + Dataset.GetRecordset(false, CursorType.Static).RecordCount + " records";
         }
     }
 
