@@ -165,11 +165,11 @@ namespace SuperMap.Desktop
         {
             try
             {
-                // Items whose parameter is null are skipped. A parameter whose Instance was never
-                // set by a successful Play is not guarded.
+                // Items whose parameter is null, or whose Instance was never set by a successful
+                // Play, are skipped.
                 foreach (FlowDataListViewItem item in m_listViewInstances.SelectedItems)
                 {
-                    if (item.FlowDataParameter != null)
+                    if (item.FlowDataParameter != null && item.FlowDataParameter.Instance != null)
                     {
                         item.FlowDataParameter.Instance.Stop();
                     }
@@ -271,14 +271,15 @@ namespace SuperMap.Desktop
                             this.Invoke(new Action(() =>
                             {
                                 Application.ActiveApplication.MessageBox.Show(string.Format(RealTimeFlowDataResources.String_ErrorConnectDataService, flowDataParameter.Name), GlobalParameters.DesktopTitle);
+                                CheckoutButtonEnable();
                             }));
                         }
                         else if (flowDataInstance.ConnectState == ConnectState.Succeed)
                         {
                             TimerDispose();
                             // The instance is attached and the manager saves only after a
-                            // successful connection. A failed connect leaves the previous Instance
-                            // on the parameter untouched.
+                            // successful connection. ParameterProcess has dropped the previous
+                            // Instance, so after a failed connect the parameter has none.
                             this.Invoke(new Action(() =>
                             {
                                 flowDataParameter.Instance = flowDataInstance;

@@ -102,6 +102,9 @@ namespace RealTimeFlowData.Tests
             Assert.Equal(string.Format(RealTimeFlowDataResources.String_ErrorConnectDataService, unreachable.Name), CloseMessageBox());
             Assert.Equal(RealTimeFlowDataState.STOP, unreachable.RealTimeFlowDataState);
             Assert.Null(unreachable.Instance);
+            WaitFor(() => Enabled(panel, "m_toolStripButtonPlay"));
+            Assert.False(Enabled(panel, "m_toolStripButtonStop"));
+            Assert.True(OnUi(() => Field<Control>(Field<ControlFlowDataParameter>(panel, "m_controlFlowDataParameter"), "m_groupBoxDataservice").Enabled));
         }
 
         [Fact]
@@ -174,9 +177,11 @@ namespace RealTimeFlowData.Tests
             manager.AddRealTimeFlowDataParameter(parameter);
             ControlFlowData panel = Show(() => new ControlFlowData());
 
+            int outputLength = OnUi(() => Window.OutputPane.TextLength);
             Select(panel, 0);
             Click(panel, "m_toolStripButtonDelete");
             WaitFor(() => OnUi(() => List(panel).Items.Count) == 0);
+            Assert.DoesNotContain("Error:", OnUi(() => Window.OutputPane.Text.Substring(outputLength)));
             Assert.Equal(0, manager.Count);
             Assert.DoesNotContain(parameter.Name, File.ReadAllText(HistoryFile));
         }
