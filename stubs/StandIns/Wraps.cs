@@ -43,12 +43,7 @@ namespace SuperMap.Desktop.CommonToolkit
         public static string GetAvaliableString(string prefix, IEnumerable<string> usedNames)
         {
             HashSet<string> used = new HashSet<string>(usedNames, StringComparer.OrdinalIgnoreCase);
-            string name = prefix;
-            for (int index = 1; used.Contains(name); index++)
-            {
-                name = prefix + "_" + index;
-            }
-            return name;
+            return Naming.GetAvailable(prefix, name => !used.Contains(name));
         }
     }
 
