@@ -33,6 +33,8 @@ namespace RealTimeFlowData.Tests
 
         private static bool Enabled(ControlFlowData panel, string button) => OnUi(() => Field<ToolStripButton>(panel, button).Enabled);
 
+        private static bool SettingsEnabled(ControlFlowData panel) => OnUi(() => Field<Control>(Field<ControlFlowDataParameter>(panel, "m_controlFlowDataParameter"), "m_groupBoxDataservice").Enabled);
+
         private static ControlFlowData StartFromPanel(RealTimeFlowDataParameter parameter)
         {
             NewManager().AddRealTimeFlowDataParameter(parameter);
@@ -104,7 +106,7 @@ namespace RealTimeFlowData.Tests
             Assert.Null(unreachable.Instance);
             WaitFor(() => Enabled(panel, "m_toolStripButtonPlay"));
             Assert.False(Enabled(panel, "m_toolStripButtonStop"));
-            Assert.True(OnUi(() => Field<Control>(Field<ControlFlowDataParameter>(panel, "m_controlFlowDataParameter"), "m_groupBoxDataservice").Enabled));
+            Assert.True(SettingsEnabled(panel));
         }
 
         [Fact]
@@ -122,7 +124,7 @@ namespace RealTimeFlowData.Tests
                 Assert.Equal(fields, parameter.ResultDataset.FieldInfos.Where(f => !f.IsSystemField).Select(f => f.Name));
                 Assert.False(Enabled(panel, "m_toolStripButtonPlay"));
                 Assert.True(Enabled(panel, "m_toolStripButtonStop"));
-                Assert.False(OnUi(() => Field<Control>(Field<ControlFlowDataParameter>(panel, "m_controlFlowDataParameter"), "m_groupBoxDataservice").Enabled));
+                Assert.False(SettingsEnabled(panel));
                 Assert.Contains("<DatasetSave>" + parameter.DatasetName + "</DatasetSave>", File.ReadAllText(HistoryFile));
                 parameter.Instance.Stop();
             }
