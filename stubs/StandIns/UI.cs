@@ -172,7 +172,7 @@ namespace SuperMap.Desktop.UI
 
     /// <summary>
     /// Lists the datasets of the types in DatasetTypes that the linked datasource combo's
-    /// datasource holds.
+    /// datasource holds, as they are when the list opens or a dataset is selected by code.
     /// </summary>
     public class ComboBoxDataset : UIComboBox
     {
@@ -210,7 +210,17 @@ namespace SuperMap.Desktop.UI
         public Dataset SelectedDataset
         {
             get { return SelectedData as Dataset; }
-            set { SelectedData = value; }
+            set
+            {
+                AddUnlistedDatasets();
+                SelectedData = value;
+            }
+        }
+
+        protected override void OnDropDown(EventArgs e)
+        {
+            AddUnlistedDatasets();
+            base.OnDropDown(e);
         }
 
         private void ComboBoxDatasource_SelectedIndexChanged(object sender, EventArgs e)
@@ -220,10 +230,24 @@ namespace SuperMap.Desktop.UI
 
         private void FillDatasets()
         {
+            Items.Clear();
+            AddUnlistedDatasets();
+            SelectedIndex = Items.Count > 0 ? 0 : -1;
+        }
+
+        /// <summary>
+        /// Appends the datasets that the datasource got since they were listed; the selection
+        /// stays as it is.
+        /// </summary>
+        private void AddUnlistedDatasets()
+        {
             Datasource datasource = m_comboBoxDatasource?.SelectedDatasource;
-            Fill(datasource == null ? new ComboBoxItem[0] : datasource.Datasets
-                .Where(d => m_datasetTypes == null || m_datasetTypes.Contains(d.Type))
-                .Select(d => new ComboBoxItem(d, d.Name)).ToArray());
+            if (datasource != null)
+            {
+                Items.AddRange(datasource.Datasets
+                    .Where(d => (m_datasetTypes == null || m_datasetTypes.Contains(d.Type)) && !Items.Cast<ComboBoxItem>().Any(item => Equals(item.Data, d)))
+                    .Select(d => new ComboBoxItem(d, d.Name)).ToArray());
+            }
         }
     }
 
