@@ -11,7 +11,6 @@ namespace SuperMap.Desktop
 {
     internal partial class ControlFlowData : UIUserControl
     {
-        private System.Threading.Timer m_timer;
         private ControlFlowDataParameter m_controlFlowDataParameter;
 
         public ControlFlowData()
@@ -220,16 +219,16 @@ namespace SuperMap.Desktop
         }
 
         /// <summary>
-        /// m_timer 释放资源
+        /// timer 释放资源
         /// </summary>
-        private void TimerDispose()
+        private void TimerDispose(System.Threading.Timer timer)
         {
 
                 // Dispose is safe to call more than once, so a tick that races with another tick
                 // will not throw here.
-                if (m_timer != null)
+                if (timer != null)
                 {
-                    m_timer.Dispose();
+                    timer.Dispose();
                 }
         }
 
@@ -254,17 +253,17 @@ namespace SuperMap.Desktop
                         flowDataInstance.Connect();
                         // Polls every 500 ms from a thread-pool thread, starting at once, until
                         // the instance's connect state leaves its pending value. UI work is
-                        // therefore marshalled through Invoke. Each started instance overwrites
-                        // m_timer, so with several selected items only the last timer is still
-                        // referenced.
-                        m_timer = new System.Threading.Timer((obj) =>
+                        // therefore marshalled through Invoke. Each started instance has its own
+                        // timer, which its ending tick disposes; it ticks only once it is assigned.
+                        System.Threading.Timer timer = null;
+                        timer = new System.Threading.Timer((obj) =>
                     {
                         // Failure resets the state to STOP before disposing the timer and showing
                         // the message, so later button checks see the instance as not running.
                         if (flowDataInstance.ConnectState == ConnectState.Failed)
                         {
                             flowDataParameter.RealTimeFlowDataState = RealTimeFlowDataState.STOP;
-                            TimerDispose();
+                            TimerDispose(timer);
                             // Invoke blocks the timer thread until the message box is closed.
                             // Because the timer has already been disposed, no further ticks can
                             // queue behind it.
@@ -276,7 +275,7 @@ namespace SuperMap.Desktop
                         }
                         else if (flowDataInstance.ConnectState == ConnectState.Succeed)
                         {
-                            TimerDispose();
+                            TimerDispose(timer);
                             // The instance is attached and the manager saves only after a
                             // successful connection. ParameterProcess has dropped the previous
                             // Instance, so after a failed connect the parameter has none.
@@ -290,7 +289,8 @@ namespace SuperMap.Desktop
                                 }
                             }));
                         }
-                    }, null, 0, 500); 
+                    }, null, Timeout.Infinite, 500);
+                        timer.Change(0, 500);
                     }
                     else
                     {
@@ -336,8 +336,8 @@ namespace SuperMap.Desktop
                     FlowDataListViewItem item = m_listViewInstances.SelectedItems[0] as FlowDataListViewItem;
                     RealTimeFlowDataParameter parameter = item .FlowDataParameter;
                     m_controlFlowDataParameter.FlowDataParameter = parameter;
-                    CheckoutButtonEnable();
                 }
+                CheckoutButtonEnable();
             }
             catch (Exception ex)
             {

@@ -139,9 +139,7 @@ namespace SuperMap.Desktop
 		{
             this.m_comboBoxSaveMode.SelectedIndexChanged -= m_comboBoxSaveMode_SelectedIndexChanged;
             this.m_buttonConnect.Click -= m_buttonConnect_Click;
-            // Removing a new delegate works because delegates compare by target and method. The
-            // dataset combo's handler is never removed here, so each set of the property adds it
-            // once more.
+            // Removing a new delegate works because delegates compare by target and method.
             this.m_textBoxRefreshInterval.TextChanged -= new EventHandler(this.m_textBoxRefreshInterval_TextChanged);
             this.m_textBoxRefreshInterval.LostFocus -= new EventHandler(this.m_textBoxRefreshInterval_LostFocus);
             this.m_textBoxDatasetName.TextChanged -= new EventHandler(this.m_textBoxDatasetName_TextChanged);
@@ -151,6 +149,7 @@ namespace SuperMap.Desktop
             this.m_comboBoxDatasetType.SelectedIndexChanged -= new EventHandler(this.m_comboBoxDatasetType_SelectedIndexChanged);
             this.m_textBoxTimeField.TextChanged -= new EventHandler(this.m_textBoxTimeField_TextChanged);
             this.m_textBoxURL.TextChanged -= new EventHandler(this.m_textBoxURL_TextChanged);
+            this.m_comboBoxDataset.SelectedIndexChanged -= new EventHandler(this.m_comboBoxDataset_SelectedIndexChanged);
         }
 
 		/// <summary>
@@ -603,9 +602,8 @@ namespace SuperMap.Desktop
                 }
                 else
                 {
-                    // Switching to create-new takes the dataset name from the temp-dataset box,
-                    // not from the name box.
-                    this.m_flowDataParameter.DatasetName = this.m_textBoxTempDataset.Text;
+                    // Switching to create-new takes the dataset name from the name box.
+                    this.m_flowDataParameter.DatasetName = this.m_textBoxDatasetName.Text;
                 }
             }
             catch (Exception ex)
@@ -635,12 +633,11 @@ namespace SuperMap.Desktop
 			}
 		}
 
-		private void TimerDispose()
+		private void TimerDispose(Timer timer)
 		{
-			if (m_timer != null)
+			if (timer != null)
 			{
-				m_timer.Dispose();
-				m_timer = null;
+				timer.Dispose();
 			}
 		}
 
@@ -659,17 +656,19 @@ namespace SuperMap.Desktop
 				int index = 0;
 
 					// Any timer left by an earlier click is disposed first, so only one poll is
-					// running at a time.
-					TimerDispose();
+					// running at a time. Each tick that ends a poll disposes its own timer.
+					TimerDispose(m_timer);
+					Timer timer = null;
 					// The callback runs on a timer thread, so every UI update and message box goes
-					// through Invoke. Each branch that ends the poll disposes the timer before it
-					// invokes, so a tick already queued is less likely to report twice.
+					// through Invoke, the cursor through BeginInvoke. Each branch that ends the poll
+					// disposes the timer before it invokes, so a tick already queued is less likely
+					// to report twice.
 					TimerCallback callBack = new TimerCallback((item) =>
 					{
-						this.Cursor = Cursors.WaitCursor;
+						this.BeginInvoke(new Action(() => this.Cursor = Cursors.WaitCursor));
 						if (nettyClient.ConnectState == ConnectState.Failed)
 						{
-							TimerDispose();
+							TimerDispose(timer);
 							this.Invoke(new Action(() =>
 							{
 								this.Cursor = Cursors.Default;
@@ -685,7 +684,7 @@ namespace SuperMap.Desktop
 							string resultString = nettyClient.ResultInfoString;
 							if (!string.IsNullOrEmpty(resultString))
 							{
-								TimerDispose();
+								TimerDispose(timer);
 								this.Invoke(new Action(() =>
 								{
 									this.ParseSampleData(resultString);
@@ -700,7 +699,7 @@ namespace SuperMap.Desktop
                                 index++;
                                 if (index >= MAXSLEEPTIMES)
                                 {
-                                    TimerDispose();
+                                    TimerDispose(timer);
                                     this.Invoke(new Action(() =>
                                     {
                                         this.Cursor = Cursors.Default;
@@ -715,7 +714,7 @@ namespace SuperMap.Desktop
 							index++;
 							if (index >= MAXSLEEPTIMES)
 							{
-								TimerDispose();
+								TimerDispose(timer);
 								this.Invoke(new Action(() =>
 								{
 									this.Cursor = Cursors.Default;
@@ -725,10 +724,11 @@ namespace SuperMap.Desktop
 							}
 						}
 					});
-					// Due time 0 and period 100 mean the first check runs at once. MAXSLEEPTIMES
-					// ticks of 100 ms give a wait of about 50 × 100 = 5000 ms while the client is
-					// Ready, or while it has connected but has no sample yet.
-					m_timer = new Timer(callBack, null, 0, 100);
+					// Once the timer is assigned, due time 0 and period 100 mean the first check runs
+					// at once. MAXSLEEPTIMES ticks of 100 ms give a wait of about 50 × 100 = 5000 ms
+					// while the client is Ready, or while it has connected but has no sample yet.
+					m_timer = timer = new Timer(callBack, null, Timeout.Infinite, 100);
+					timer.Change(0, 100);
 				
 			}
 			catch (Exception ex)

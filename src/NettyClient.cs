@@ -35,28 +35,32 @@ namespace SuperMap.Desktop
         /// </summary>
         public async void Connect()
         {
+            var eventLoopGroup = new MultithreadEventLoopGroup();
             try
             {
                 m_handler = new RealTimeFlowDataTestConnectHandler();
-                var eventLoopGroup = new MultithreadEventLoopGroup();
                 var bootstrap = new Bootstrap();
                 bootstrap.Group(eventLoopGroup)
                 .Channel<TcpSocketChannel>()
                 .Option(ChannelOption.TcpNodelay, true)
                 .Handler(new ActionChannelInitializer<ISocketChannel>(channel => initChannel(channel)));
-                // The address must be "host:port"; a missing port throws on index 1, which the
-                // empty catch swallows.
+                // The address must be "host:port"; a missing port throws on index 1, and the
+                // catch sets the state to Failed.
                 string[] addressPath = m_url.Split(':');
 
                 m_channel = await bootstrap.ConnectAsync(addressPath[0], Convert.ToInt32(addressPath[1]));
                 m_connectState = m_channel == null ? ConnectState.Failed : ConnectState.Succeed;
                 if (m_channel != null)
                 {
+                    // The event loop threads end with the channel, which the handler closes.
+                    m_channel.CloseCompletion.ContinueWith(task => eventLoopGroup.ShutdownGracefullyAsync());
                     await m_channel.WriteAndFlushAsync(CommonToolkit.RealTimeFlowData.GetTestLoginCommand());
                 }
             }
             catch
             {
+                m_connectState = ConnectState.Failed;
+                eventLoopGroup.ShutdownGracefullyAsync();
             }
         }
         /// <summary>

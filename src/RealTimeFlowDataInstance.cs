@@ -198,7 +198,9 @@ namespace SuperMap.Desktop
 							}
 						}
 						m_realTimeFlowDataParameter.OnFlowDataChanged(new RealTimeFlowDataChangedArgs(m_realTimeFlowDataParameter, recordset));
-						((System.Windows.Forms.Form)Application.ActiveApplication.MainForm).Invoke(new Action(() =>
+						// Posted, not waited for: the lock is held here, and Stop takes it on the UI
+						// thread.
+						((System.Windows.Forms.Form)Application.ActiveApplication.MainForm).BeginInvoke(new Action(() =>
 						{
 							m_realTimeFlowDataParameter.Refresh();
 						}));
@@ -243,16 +245,17 @@ namespace SuperMap.Desktop
 
 		/// <summary>
 		/// The queue is drained before the write is attempted, so if opening or writing the
-		/// recordset fails, the drained records are lost rather than requeued.
+		/// recordset fails, the drained records are lost rather than requeued. A record that fits
+		/// neither with its attributes nor alone is skipped.
 		/// </summary>
 		public void SaveDataToDataset()
 		{
 			List<GeoData> temp = new List<GeoData>();
 			FillSaveTempGeoData(temp);
-			
+			Recordset recordset = null;
 			try
 			{
-				Recordset recordset = m_realTimeFlowDataParameter.ResultDataset.GetRecordset(false, CursorType.Static);
+				recordset = m_realTimeFlowDataParameter.ResultDataset.GetRecordset(false, CursorType.Static);
 				recordset.Batch.MaxRecordCount = GlobalParameters.MaxBatchEditRecordCount;
 				recordset.Batch.Begin();
 				foreach (var item in temp)
@@ -263,15 +266,25 @@ namespace SuperMap.Desktop
 					}
 					catch
 					{
-						recordset.AddNew(item.Geometry);
+						try
+						{
+							recordset.AddNew(item.Geometry);
+						}
+						catch
+						{
+
+						}
 					}
 				}
 				recordset.Batch.Update();
-				RecordsetWrap.ReleaseRecordset(ref recordset);
 			}
 			catch (Exception e)
 			{
 				Application.ActiveApplication.Output.Output(e.Message, InfoType.Exception);
+			}
+			finally
+			{
+				RecordsetWrap.ReleaseRecordset(ref recordset);
 			}
 		}
 
@@ -288,9 +301,9 @@ namespace SuperMap.Desktop
 		/// </summary>
 		public async void Connect()
 		{
+			MultithreadEventLoopGroup group = new MultithreadEventLoopGroup();
 			try
 			{
-				MultithreadEventLoopGroup group = new MultithreadEventLoopGroup();
 				Bootstrap bootstrap = new Bootstrap();
 				bootstrap
 					.Group(group)
@@ -307,6 +320,8 @@ namespace SuperMap.Desktop
 				m_connectState = m_channel == null ? ConnectState.Failed : ConnectState.Succeed;
 				if (m_channel != null)
 				{
+					// The event loop threads end with the channel, which Stop closes.
+					m_channel.CloseCompletion.ContinueWith(task => group.ShutdownGracefullyAsync());
 					await m_channel.WriteAndFlushAsync(RealTimeFlowData.GetConnectNettyLoginCommand());
 				}
 				if (m_realTimeFlowDataParameter.IsSaveData)
@@ -318,6 +333,7 @@ namespace SuperMap.Desktop
 			catch (Exception e)
 			{
 				m_connectState = ConnectState.Failed;
+				group.ShutdownGracefullyAsync();
 				Application.ActiveApplication.Output.Output(e.Message, InfoType.Exception);
 			}
 		}

@@ -43,10 +43,8 @@ namespace SuperMap.Desktop
 				{
 					XmlDocument document = new XmlDocument();
 					document.Load(HISTORY_FILE_PATH);
-					// ChildNodes[1] assumes the file begins with one node, such as an XML
-					// declaration, before the root element. A file whose root element is its first
-					// node would have no second child, so nothing would be loaded.
-					XmlNode xmlNodes = document.ChildNodes[1];
+					// The root element, whether or not an XML declaration comes before it.
+					XmlNode xmlNodes = document.DocumentElement;
 					if (xmlNodes != null && xmlNodes.ChildNodes.Count > 0)
 					{
 						foreach (XmlNode xmlNode in xmlNodes.ChildNodes)

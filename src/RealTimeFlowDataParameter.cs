@@ -599,8 +599,7 @@ namespace SuperMap.Desktop
         #region 方法
         /// <summary>
         /// Every element except FieldArray's children must exist; a missing one throws a null
-        /// reference. ReceiveDateTime is written by ToXML but not read here, so it falls back to
-        /// its default. Loaded fields are appended to the current list, not used to replace it.
+        /// reference. Loaded fields are appended to the current list, not used to replace it.
         /// </summary>
         public void FromXML(XmlElement parentNode)
         {
@@ -618,6 +617,8 @@ namespace SuperMap.Desktop
             // The save mode is not stored; it is derived as APPEND when saving is on and OVERRIDE
             // otherwise.
             m_saveMode = this.m_isSaveData ? FlowDataSaveMode.APPEND : FlowDataSaveMode.OVERRIDE;
+            XmlElement receiveDateTime = XmlWrap.GetXmlNode(parentNode, "ReceiveDateTime") as XmlElement;
+            m_receiveDateTime = receiveDateTime.InnerText;
 
             XmlElement refreshTimeInterval = XmlWrap.GetXmlNode(parentNode, "RefreshTimeInterval") as XmlElement;
             // Read as float, so a saved double is rounded to single precision.
@@ -641,12 +642,12 @@ namespace SuperMap.Desktop
             isSaveData.InnerText = this.m_isSaveData.ToString();
             modelNode.AppendChild(isSaveData);
             XmlElement datasourceSave = document.CreateElement("DatasourceSave");
-            // Names are taken from the resolved objects, not the stored names, so settings that
-            // have not yet been processed save empty names.
-            datasourceSave.InnerText = this.m_datasourceSave == null ? "" : this.m_datasourceSave.Alias;
+            // Names are taken from the resolved objects, or from the stored names for settings
+            // that have not yet been processed.
+            datasourceSave.InnerText = this.m_datasourceSave == null ? this.m_datasourceSaveName : this.m_datasourceSave.Alias;
             modelNode.AppendChild(datasourceSave);
             XmlElement datasetSave = document.CreateElement("DatasetSave");
-            datasetSave.InnerText = this.m_datasetSave == null ? "" : this.m_datasetSave.Name;
+            datasetSave.InnerText = this.m_datasetSave == null ? this.m_datasetName : this.m_datasetSave.Name;
             modelNode.AppendChild(datasetSave);
             XmlElement receiveDateTimeField = document.CreateElement("ReceiveDateTime");
             receiveDateTimeField.InnerText = this.m_receiveDateTime;

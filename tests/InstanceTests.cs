@@ -50,6 +50,9 @@ namespace RealTimeFlowData.Tests
                 Assert.Equal(42L, record.Values["Speed"]);
                 Assert.True(record.Values.ContainsKey(parameter.ReceiveDateTime));
                 WaitFor(() => changes > 0);
+                // The newest queued record has a geometry of no known kind: it is skipped alone.
+                instance.ParseVectorAndVideo(JObject.Parse(Vector("unknown", 1, 7)));
+                WaitFor(() => Field<System.Collections.IList>(instance, "m_tempGeometries").Count == 0);
 
                 instance.SaveDataToDataset();
                 Assert.Equal("car-1", parameter.ResultDataset.Records.Single().Values["Name"]);

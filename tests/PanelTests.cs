@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using DotNetty.Transport.Channels;
 using Newtonsoft.Json.Linq;
 using SuperMap.Data;
 using SuperMap.Desktop;
@@ -35,13 +36,23 @@ namespace RealTimeFlowData.Tests
 
         private static bool SettingsEnabled(ControlFlowData panel) => OnUi(() => Field<Control>(Field<ControlFlowDataParameter>(panel, "m_controlFlowDataParameter"), "m_groupBoxDataservice").Enabled);
 
-        private static ControlFlowData StartFromPanel(RealTimeFlowDataParameter parameter)
+        /// <summary>
+        /// Lists the feeds in a new panel and starts them one right after another.
+        /// </summary>
+        private static ControlFlowData StartFromPanel(params RealTimeFlowDataParameter[] parameters)
         {
-            NewManager().AddRealTimeFlowDataParameter(parameter);
+            RealTimeFlowDataManager manager = NewManager();
+            foreach (RealTimeFlowDataParameter parameter in parameters)
+            {
+                manager.AddRealTimeFlowDataParameter(parameter);
+            }
             ControlFlowData panel = Show(() => new ControlFlowData());
-            Select(panel, 0);
-            Click(panel, "m_toolStripButtonPlay");
-            WaitFor(() => parameter.Instance != null);
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                Select(panel, i);
+                Click(panel, "m_toolStripButtonPlay");
+            }
+            WaitFor(() => parameters.All(p => p.Instance != null));
             return panel;
         }
 
@@ -115,7 +126,9 @@ namespace RealTimeFlowData.Tests
             using (Service service = new Service())
             {
                 RealTimeFlowDataParameter parameter = NewParameter(service.Address, new FlowDataField("Speed", "42", "Speed", FieldType.Int64));
-                ControlFlowData panel = StartFromPanel(parameter);
+                RealTimeFlowDataParameter other = NewParameter(service.Address);
+                other.IsSaveData = false;
+                ControlFlowData panel = StartFromPanel(other, parameter);
 
                 Assert.DoesNotContain("Test", (string)service.WaitForFrame(f => (string)f["Type"] == "100")["ID"]);
                 string[] fields = { "Speed", "ReceiveDateTime" };
@@ -126,7 +139,12 @@ namespace RealTimeFlowData.Tests
                 Assert.True(Enabled(panel, "m_toolStripButtonStop"));
                 Assert.False(SettingsEnabled(panel));
                 Assert.Contains("<DatasetSave>" + parameter.DatasetName + "</DatasetSave>", File.ReadAllText(HistoryFile));
+                // Both starts' polls have ended, so nothing writes the history file again.
+                OnUi(() => File.Delete(HistoryFile));
+                Thread.Sleep(1500);
+                Assert.False(File.Exists(HistoryFile));
                 parameter.Instance.Stop();
+                other.Instance.Stop();
             }
         }
 
@@ -158,13 +176,26 @@ namespace RealTimeFlowData.Tests
                 ControlFlowData panel = StartFromPanel(parameter);
                 RealTimeFlowDataInstance instance = parameter.Instance;
                 Thread saveThread = Field<Thread>(instance, "m_timerSaveData");
+                IEventLoop loop = instance.Channel.EventLoop;
+                bool clicked = false;
+                // Stop is clicked while a refresh tick is running.
+                parameter.RealTimeFlowDataChanged += args =>
+                {
+                    if (!clicked)
+                    {
+                        clicked = true;
+                        Click(panel, "m_toolStripButtonStop");
+                        Thread.Sleep(300);
+                    }
+                };
 
-                Click(panel, "m_toolStripButtonStop");
+                instance.ParseVectorAndVideo(JObject.Parse(Vector("car-1", 1)));
                 WaitFor(() => parameter.RealTimeFlowDataState == RealTimeFlowDataState.STOP);
                 Assert.True(Enabled(panel, "m_toolStripButtonPlay"));
                 Assert.False(Enabled(panel, "m_toolStripButtonStop"));
                 Assert.Null(instance.Channel);
                 WaitFor(() => !saveThread.IsAlive);
+                WaitFor(() => loop.IsShuttingDown);
                 instance.ParseVectorAndVideo(JObject.Parse(Vector("late", 1)));
                 Assert.Empty(Field<IList>(instance, "m_tempGeometries"));
                 Assert.Null(Field<object>(instance, "m_timerRefreshMap"));
@@ -196,6 +227,9 @@ namespace RealTimeFlowData.Tests
                 RealTimeFlowDataParameter saved = NewParameter(service.Address, new FlowDataField("Speed", "42", "Velocity", FieldType.Int64));
                 StartFromPanel(saved).Dispose();
                 saved.Instance.Stop();
+                // A history file without an XML declaration, saved again by a run before its feed starts.
+                File.WriteAllLines(HistoryFile, File.ReadAllLines(HistoryFile).Skip(1));
+                NewManager(true).Save();
 
                 RealTimeFlowDataManager manager = NewManager(true);
                 ControlFlowData panel = Show(() => new ControlFlowData());

@@ -29,10 +29,15 @@ namespace RealTimeFlowData.Tests
             EmbeddedChannel channel = new EmbeddedChannel();
             SuperMap.Desktop.CommonToolkit.RealTimeFlowData.Send200(channel, JObject.Parse("{\"OrderID\":\"o1\",\"BroadcastID\":\"b1\"}"));
             SuperMap.Desktop.CommonToolkit.RealTimeFlowData.Send400(channel, JObject.Parse("{\"OrderID\":\"o2\",\"BroadcastID\":\"b2\"}"));
+            SuperMap.Desktop.CommonToolkit.RealTimeFlowData.Send200(channel, new JObject());
+            SuperMap.Desktop.CommonToolkit.RealTimeFlowData.Send400(channel, null);
             JObject reply200 = JObject.Parse(channel.ReadOutbound<string>());
             JObject reply400 = JObject.Parse(channel.ReadOutbound<string>());
             Assert.Equal(new object[] { 200, "o1", "b1" }, new object[] { (int)reply200["Type"], (string)reply200["OrderID"], (string)reply200["BroadcastID"] });
             Assert.Equal(new object[] { 400, "o2", "b2", RealTimeFlowDataResources.String_Message400 }, new object[] { (int)reply400["Type"], (string)reply400["OrderID"], (string)reply400["BroadcastID"], (string)reply400["Message"] });
+            // Replies to messages without ids carry none of an earlier message's.
+            Assert.Equal(new[] { "Type", "Message" }, JObject.Parse(channel.ReadOutbound<string>()).Properties().Select(p => p.Name));
+            Assert.Equal(new[] { "Type", "Message" }, JObject.Parse(channel.ReadOutbound<string>()).Properties().Select(p => p.Name));
         }
 
         [Fact]
@@ -102,6 +107,7 @@ namespace RealTimeFlowData.Tests
         {
             RealTimeFlowDataParameter parameter = NewParameter("127.0.0.1:9", new FlowDataField("Speed", "42", "Velocity", FieldType.Int64));
             parameter.RefreshTimeInterval = 750;
+            parameter.ReceiveDateTime = "Arrived";
             parameter.ParameterProcess();
             XmlDocument document = new XmlDocument();
             XmlElement root = document.CreateElement("RealTimeFlowDatas");
@@ -111,7 +117,7 @@ namespace RealTimeFlowData.Tests
             loaded.FromXML((XmlElement)root.FirstChild);
             loaded.ParameterProcess();
             Assert.Equal(RealTimeFlowDataState.RUNNING, loaded.RealTimeFlowDataState);
-            Assert.Equal(new object[] { parameter.Name, "127.0.0.1:9", true, 750d, FlowDataSaveMode.APPEND }, new object[] { loaded.Name, loaded.Address, loaded.IsSaveData, loaded.RefreshTimeInterval, loaded.SaveMode });
+            Assert.Equal(new object[] { parameter.Name, "127.0.0.1:9", true, 750d, FlowDataSaveMode.APPEND, "Arrived" }, new object[] { loaded.Name, loaded.Address, loaded.IsSaveData, loaded.RefreshTimeInterval, loaded.SaveMode, loaded.ReceiveDateTime });
             Assert.Same(parameter.ResultDataset, loaded.ResultDataset);
             FlowDataField field = loaded.GetFieldsConnectKey().Single();
             Assert.Equal(new object[] { "Speed", "42", "Velocity", FieldType.Int64 }, new object[] { field.Key, field.Value, field.FieldName, field.FieldType });

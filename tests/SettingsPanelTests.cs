@@ -52,8 +52,15 @@ namespace RealTimeFlowData.Tests
             using (Service service = new Service("{\"Type\":421,\"Message\":\"refused\"}"))
             {
                 Assert.Equal(cannotConnect, TestConnection(control, service.Address));
+                // The client's event loop ends with the channel that the reply closes.
+                NettyClient client = new NettyClient(service.Address);
+                client.Connect();
+                WaitFor(() => client.Channel != null && client.Channel.EventLoop.IsShuttingDown);
             }
             Assert.Equal(cannotConnect, TestConnection(control, "127.0.0.1:" + FreePort()));
+            NettyClient refused = new NettyClient("127.0.0.1:" + FreePort());
+            refused.Connect();
+            WaitFor(() => refused.ConnectState == ConnectState.Failed);
             using (Service service = new Service())
             {
                 Assert.Equal(string.Format(RealTimeFlowDataResources.String_NoDataService, ""), TestConnection(control, service.Address));
@@ -112,6 +119,8 @@ namespace RealTimeFlowData.Tests
             OnUi(() => Field<ComboBox>(control, "m_comboBoxSaveMode").SelectedIndex = 1);
             Assert.Equal(FlowDataSaveMode.APPEND, parameter.SaveMode);
             Assert.Same(OnUi(() => Field<SuperMap.Desktop.UI.ComboBoxDataset>(control, "m_comboBoxDataset").SelectedDataset), parameter.ResultDataset);
+            OnUi(() => Field<ComboBox>(control, "m_comboBoxSaveMode").SelectedIndex = 0);
+            Assert.Equal("Fresh", parameter.DatasetName);
 
             OnUi(() => Field<CheckBox>(control, "m_CheckBoxSaveData").Checked = true);
             Assert.True(parameter.IsSaveData);

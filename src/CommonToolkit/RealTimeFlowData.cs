@@ -11,14 +11,6 @@ namespace SuperMap.Desktop.CommonToolkit
     public class RealTimeFlowData
     {
         /// <summary>
-        /// 状态为200的响应
-        /// </summary>
-        static JObject jsonObject200;
-        /// <summary>
-        /// 连接设备异常返回
-        /// </summary>
-        static JObject jsonObject400;
-        /// <summary>
         /// 获取连接Netty服务端报文
         /// </summary>
         /// <returns></returns>
@@ -73,15 +65,10 @@ namespace SuperMap.Desktop.CommonToolkit
         {
             try
             {
-                // The 200 reply object is built once and reused. Order and broadcast ids from an
-                // earlier call stay on it unless the current message overwrites them, and it is
-                // shared across threads without a lock.
-                if (jsonObject200 == null)
-                {
-                    jsonObject200 = new JObject();
-                    jsonObject200.Add(JasonKey.KEY_TYPE, FlowDataCommand.RESPONSE_200);
-                    jsonObject200.Add(JasonKey.KEY_MESSAGE, "");
-                }
+                // Each reply is built anew, so it carries only the ids of the message it answers.
+                JObject jsonObject200 = new JObject();
+                jsonObject200.Add(JasonKey.KEY_TYPE, FlowDataCommand.RESPONSE_200);
+                jsonObject200.Add(JasonKey.KEY_MESSAGE, "");
 
                 if (jsonObject.ContainsKey(JasonKey.KEY_ORDER_ID))
                 {
@@ -108,12 +95,9 @@ namespace SuperMap.Desktop.CommonToolkit
         {
             try
             {
-                if (jsonObject400 == null)
-                {
-                    jsonObject400 = new JObject();
-                    jsonObject400.Add(JasonKey.KEY_TYPE, FlowDataCommand.RESPONSE_400);
-                    jsonObject400.Add(JasonKey.KEY_MESSAGE, RealTimeFlowDataResources.String_Message400);
-                }
+                JObject jsonObject400 = new JObject();
+                jsonObject400.Add(JasonKey.KEY_TYPE, FlowDataCommand.RESPONSE_400);
+                jsonObject400.Add(JasonKey.KEY_MESSAGE, RealTimeFlowDataResources.String_Message400);
                 // Unlike Send200, a null message is accepted here and gives a reply with no ids
                 // copied.
                 if (jsonObject != null && jsonObject.ContainsKey(JasonKey.KEY_ORDER_ID))
@@ -192,8 +176,7 @@ namespace SuperMap.Desktop.CommonToolkit
                 jsonObject.Add(JasonKey.KEY_ORDER_ID, orderID);
                 jsonObject.Add(JasonKey.KEY_BROADCAST_ID, broadcastID);
 
-                // Recorded under the stop-video type, not the get-detection-types type.
-                realTimeFlowDataInstance.OrderTrack.Add(orderID, new OrderTrack(jsonObject, FlowDataCommand.SEND_STOP_VIDEO));
+                realTimeFlowDataInstance.OrderTrack.Add(orderID, new OrderTrack(jsonObject, FlowDataCommand.SEND_GET_DETECTION_TYPES));
                 realTimeFlowDataInstance.Channel.WriteAndFlushAsync(jsonObject.ToString());
             }
             catch (Exception ex)
