@@ -301,22 +301,22 @@ namespace SuperMap.Desktop
 		/// string, a wrong message type or a parse error all leave it empty, and the grid is still
 		/// refilled unless an exception is thrown.
 		/// </summary>
-		private void ParseSampleData(string jasonString)
+		private void ParseSampleData(string jsonString)
 		{
 			try
 			{
 				this.m_flowDataParameter.GetFieldsConnectKey().Clear();
-				if (!string.IsNullOrEmpty(jasonString))
+				if (!string.IsNullOrEmpty(jsonString))
 				{
-					JObject jsonObject = JObject.Parse(jasonString);
-					int type = Convert.ToInt32(jsonObject.GetValue(JasonKey.KEY_TYPE));
+					JObject jsonObject = JObject.Parse(jsonString);
+					int type = Convert.ToInt32(jsonObject.GetValue(JsonKey.KEY_TYPE));
 					// Only a SEND_VECTOR message counts as a successful connection. Any other type
 					// shows the connection-error message and adds no fields.
 					if (type == FlowDataCommand.SEND_VECTOR)
 					{
                         Application.ActiveApplication.MessageBox.Show(RealTimeFlowDataResources.String_SucceedConnectDataService
                             , GlobalParameters.DesktopTitle);
-						JObject property = jsonObject[JasonKey.KEY_GEOMETRYS] as JObject;
+						JObject property = jsonObject[JsonKey.KEY_GEOMETRYS] as JObject;
 						var enumFields = property.Children();
 						foreach (var item in enumFields)
 						{
@@ -325,7 +325,7 @@ namespace SuperMap.Desktop
 							string key = field.Name;
 							// The geometry and geometry-type entries are not attribute fields, so
 							// they get no row.
-							if (!key.Equals(JasonKey.KEY_GEOMETRY) && !key.Equals(JasonKey.KEY_GEOMETRY_TYPE))
+							if (!key.Equals(JsonKey.KEY_GEOMETRY) && !key.Equals(JsonKey.KEY_GEOMETRY_TYPE))
 							{
 								// Each field's type is guessed from its sample text, from widest
 								// to narrowest. Text that parses as a double becomes Double, and

@@ -32,7 +32,7 @@ namespace SuperMap.Desktop
                     JObject jsonObject = JObject.Parse(strResult);
                     // If the type key is absent, the indexer gives null, Convert.ToInt32(null)
                     // gives 0, and the message falls through to the last branch.
-                    int commandType = Convert.ToInt32(jsonObject[JasonKey.KEY_TYPE]);
+                    int commandType = Convert.ToInt32(jsonObject[JsonKey.KEY_TYPE]);
                     if (commandType == FlowDataCommand.SEND_VECTOR)
                     {
                         m_realTimeFlowDataInstance.ParseVectorAndVideo(jsonObject);
@@ -41,7 +41,7 @@ namespace SuperMap.Desktop
                     {
                         // GetValue returns null when the rtsp key is absent, so ToString throws
                         // here; the catch below logs this and no reply is sent.
-                        string strVideoUrl = jsonObject.GetValue(JasonKey.KEY_RTSP).ToString();
+                        string strVideoUrl = jsonObject.GetValue(JsonKey.KEY_RTSP).ToString();
                         m_realTimeFlowDataInstance.SetResponse(jsonObject);
                         // An empty stream address is answered with 400 and any other with 200;
                         // SetResponse runs in both cases.
@@ -68,9 +68,9 @@ namespace SuperMap.Desktop
                     {
                         // Error replies are passed on only when they carry an order id that can be
                         // matched to a sent command; other types are ignored.
-                        if (jsonObject.ContainsKey(JasonKey.KEY_ORDER_ID))
+                        if (jsonObject.ContainsKey(JsonKey.KEY_ORDER_ID))
                         {
-                            string orderID = jsonObject.GetValue(JasonKey.KEY_ORDER_ID).ToString();
+                            string orderID = jsonObject.GetValue(JsonKey.KEY_ORDER_ID).ToString();
                             if (commandType == FlowDataCommand.RESPONSE_400 ||
                                 commandType == FlowDataCommand.RESPONSE_422 ||
                                 commandType == FlowDataCommand.RESPONSE_403 ||
@@ -112,7 +112,7 @@ namespace SuperMap.Desktop
             {
                 string strResult = buffer.ToString(Encoding.UTF8);
                 JObject jsonObject = JObject.Parse(strResult);
-                int commandType = Convert.ToInt32(jsonObject.GetValue(JasonKey.KEY_TYPE));
+                int commandType = Convert.ToInt32(jsonObject.GetValue(JsonKey.KEY_TYPE));
                 if (commandType == FlowDataCommand.RESPONSE_400 || commandType == FlowDataCommand.RESPONSE_421 || commandType == FlowDataCommand.RESPONSE_500)
                 {
 

@@ -102,16 +102,16 @@ namespace SuperMap.Desktop
 					// The receive time is always stored, even when no attribute matches a valid
 					// key.
 					fieldValues.Add(m_realTimeFlowDataParameter.ReceiveDateTime, DateTime.Now);
-					JObject geometry = (JObject)(jsonObject[JasonKey.KEY_GEOMETRYS]);
+					JObject geometry = (JObject)(jsonObject[JsonKey.KEY_GEOMETRYS]);
 					// A geometry type other than GeoJSON or WKT leaves Geometry null, but the
 					// record is still queued with its attributes.
-					if (Convert.ToInt32(jsonObject.GetValue(JasonKey.KEY_GEOMETRY_TYPE)) == FlowDataCommand.KEY_GEOJSON)
+					if (Convert.ToInt32(jsonObject.GetValue(JsonKey.KEY_GEOMETRY_TYPE)) == FlowDataCommand.KEY_GEOJSON)
 					{
-						geoData.Geometry = Toolkit.GeoJsonToGeometry(geometry[JasonKey.KEY_GEOMETRY].ToString());
+						geoData.Geometry = Toolkit.GeoJsonToGeometry(geometry[JsonKey.KEY_GEOMETRY].ToString());
 					}
-					else if (Convert.ToInt32(jsonObject.GetValue(JasonKey.KEY_GEOMETRY_TYPE)) == FlowDataCommand.KEY_WKT)
+					else if (Convert.ToInt32(jsonObject.GetValue(JsonKey.KEY_GEOMETRY_TYPE)) == FlowDataCommand.KEY_WKT)
 					{
-						geoData.Geometry = Toolkit.WKTToGeometry(geometry[JasonKey.KEY_GEOMETRY].ToString());
+						geoData.Geometry = Toolkit.WKTToGeometry(geometry[JsonKey.KEY_GEOMETRY].ToString());
 					}
 
 					var values = ((JToken)geometry).Children();
@@ -122,7 +122,7 @@ namespace SuperMap.Desktop
 						string itemKey = itemProperty.Name;
 						// The geometry text itself is not an attribute; only keys listed in
 						// m_validKeyFields become field values, under their mapped field names.
-						if (!itemKey.Equals(JasonKey.KEY_GEOMETRY))
+						if (!itemKey.Equals(JsonKey.KEY_GEOMETRY))
 						{
 							foreach (var fieldItem in m_validKeyFields)
 							{

@@ -67,16 +67,16 @@ namespace SuperMap.Desktop.CommonToolkit
             {
                 // Each reply is built anew, so it carries only the ids of the message it answers.
                 JObject jsonObject200 = new JObject();
-                jsonObject200.Add(JasonKey.KEY_TYPE, FlowDataCommand.RESPONSE_200);
-                jsonObject200.Add(JasonKey.KEY_MESSAGE, "");
+                jsonObject200.Add(JsonKey.KEY_TYPE, FlowDataCommand.RESPONSE_200);
+                jsonObject200.Add(JsonKey.KEY_MESSAGE, "");
 
-                if (jsonObject.ContainsKey(JasonKey.KEY_ORDER_ID))
+                if (jsonObject.ContainsKey(JsonKey.KEY_ORDER_ID))
                 {
-                    jsonObject200[JasonKey.KEY_ORDER_ID] = jsonObject[JasonKey.KEY_ORDER_ID];
+                    jsonObject200[JsonKey.KEY_ORDER_ID] = jsonObject[JsonKey.KEY_ORDER_ID];
                 }
-                if (jsonObject.ContainsKey(JasonKey.KEY_BROADCAST_ID))
+                if (jsonObject.ContainsKey(JsonKey.KEY_BROADCAST_ID))
                 {
-                    jsonObject200[JasonKey.KEY_BROADCAST_ID] = jsonObject[JasonKey.KEY_BROADCAST_ID];
+                    jsonObject200[JsonKey.KEY_BROADCAST_ID] = jsonObject[JsonKey.KEY_BROADCAST_ID];
                 }
                 channel.WriteAndFlushAsync(jsonObject200.ToString());
 
@@ -96,17 +96,17 @@ namespace SuperMap.Desktop.CommonToolkit
             try
             {
                 JObject jsonObject400 = new JObject();
-                jsonObject400.Add(JasonKey.KEY_TYPE, FlowDataCommand.RESPONSE_400);
-                jsonObject400.Add(JasonKey.KEY_MESSAGE, RealTimeFlowDataResources.String_Message400);
+                jsonObject400.Add(JsonKey.KEY_TYPE, FlowDataCommand.RESPONSE_400);
+                jsonObject400.Add(JsonKey.KEY_MESSAGE, RealTimeFlowDataResources.String_Message400);
                 // Unlike Send200, a null message is accepted here and gives a reply with no ids
                 // copied.
-                if (jsonObject != null && jsonObject.ContainsKey(JasonKey.KEY_ORDER_ID))
+                if (jsonObject != null && jsonObject.ContainsKey(JsonKey.KEY_ORDER_ID))
                 {
-                    jsonObject400[JasonKey.KEY_ORDER_ID] = jsonObject[JasonKey.KEY_ORDER_ID];
+                    jsonObject400[JsonKey.KEY_ORDER_ID] = jsonObject[JsonKey.KEY_ORDER_ID];
                 }
-                if (jsonObject != null && jsonObject.ContainsKey(JasonKey.KEY_BROADCAST_ID))
+                if (jsonObject != null && jsonObject.ContainsKey(JsonKey.KEY_BROADCAST_ID))
                 {
-                    jsonObject400[JasonKey.KEY_BROADCAST_ID] = jsonObject[JasonKey.KEY_BROADCAST_ID];
+                    jsonObject400[JsonKey.KEY_BROADCAST_ID] = jsonObject[JsonKey.KEY_BROADCAST_ID];
                 }
                 channel.WriteAndFlushAsync(jsonObject400.ToString());
             }
@@ -127,11 +127,11 @@ namespace SuperMap.Desktop.CommonToolkit
         {
             string orderID = GetOrderID();
             JObject jsonObject = new JObject();
-            jsonObject.Add(JasonKey.KEY_TYPE, FlowDataCommand.SEND_START_VIDEO);
-            jsonObject.Add(JasonKey.KEY_ORDER_ID, orderID);
-            jsonObject.Add(JasonKey.KEY_BROADCAST_ID, broadcastID);
-            jsonObject.Add(JasonKey.KEY_DETECTION_TYPES, detectionTypes);
-            jsonObject.Add(JasonKey.KEY_REQUIRE_RESULT, requireResult);
+            jsonObject.Add(JsonKey.KEY_TYPE, FlowDataCommand.SEND_START_VIDEO);
+            jsonObject.Add(JsonKey.KEY_ORDER_ID, orderID);
+            jsonObject.Add(JsonKey.KEY_BROADCAST_ID, broadcastID);
+            jsonObject.Add(JsonKey.KEY_DETECTION_TYPES, detectionTypes);
+            jsonObject.Add(JsonKey.KEY_REQUIRE_RESULT, requireResult);
 
             // The command is recorded by order id before it is sent, so a reply that arrives
             // quickly can find its record. Add throws on a duplicate id, and this method has no
@@ -150,9 +150,9 @@ namespace SuperMap.Desktop.CommonToolkit
             {
                 string orderID = GetOrderID();
                 JObject jsonObject = new JObject();
-                jsonObject.Add(JasonKey.KEY_TYPE, FlowDataCommand.SEND_STOP_VIDEO);
-                jsonObject.Add(JasonKey.KEY_ORDER_ID, orderID);
-                jsonObject.Add(JasonKey.KEY_BROADCAST_ID, broadcastID);
+                jsonObject.Add(JsonKey.KEY_TYPE, FlowDataCommand.SEND_STOP_VIDEO);
+                jsonObject.Add(JsonKey.KEY_ORDER_ID, orderID);
+                jsonObject.Add(JsonKey.KEY_BROADCAST_ID, broadcastID);
                 realTimeFlowDataInstance.OrderTrack.Add(orderID, new OrderTrack(jsonObject, FlowDataCommand.SEND_STOP_VIDEO));
                 realTimeFlowDataInstance.Channel.WriteAndFlushAsync(jsonObject.ToString());
             }
@@ -172,9 +172,9 @@ namespace SuperMap.Desktop.CommonToolkit
             {
                 string orderID = GetOrderID();
                 JObject jsonObject = new JObject();
-                jsonObject.Add(JasonKey.KEY_TYPE, FlowDataCommand.SEND_GET_DETECTION_TYPES);
-                jsonObject.Add(JasonKey.KEY_ORDER_ID, orderID);
-                jsonObject.Add(JasonKey.KEY_BROADCAST_ID, broadcastID);
+                jsonObject.Add(JsonKey.KEY_TYPE, FlowDataCommand.SEND_GET_DETECTION_TYPES);
+                jsonObject.Add(JsonKey.KEY_ORDER_ID, orderID);
+                jsonObject.Add(JsonKey.KEY_BROADCAST_ID, broadcastID);
 
                 realTimeFlowDataInstance.OrderTrack.Add(orderID, new OrderTrack(jsonObject, FlowDataCommand.SEND_GET_DETECTION_TYPES));
                 realTimeFlowDataInstance.Channel.WriteAndFlushAsync(jsonObject.ToString());

@@ -6,7 +6,7 @@ namespace SuperMap.Desktop
     /// JSON property names used in feed messages. Names are matched as written here, so changing
     /// one breaks exchange with the server.
     /// </summary>
-    public class JasonKey
+    public class JsonKey
     {
         /// <summary>
         /// 矢量几何阵列key
