@@ -165,7 +165,7 @@ namespace SuperMap.Desktop
             this.InitialControls();
             if (!CommonUtilities.IsDesignTime())
             {
-                this.ChangeSaveModeUpdteUI();
+                this.ChangeSaveModeUpdateUI();
                 this.InitialFlowDataParameter();
                 this.RegistEvents();
                 this.CheckUIEnabled();
@@ -237,7 +237,7 @@ namespace SuperMap.Desktop
 				}
 				this.m_textBoxRefreshInterval.Value = this.m_flowDataParameter.RefreshTimeInterval;
 				this.FillDataGridViewFields();
-				this.ChangeSaveModeUpdteUI();
+				this.ChangeSaveModeUpdateUI();
 			}
 			catch (Exception exception)
 			{
@@ -259,7 +259,7 @@ namespace SuperMap.Desktop
 			this.CheckIsSaveDataChanged();
 		}
 
-		private void ChangeSaveModeUpdteUI()
+		private void ChangeSaveModeUpdateUI()
 		{
 			try
 			{
@@ -589,7 +589,7 @@ namespace SuperMap.Desktop
         {
             try
             {
-                this.ChangeSaveModeUpdteUI();
+                this.ChangeSaveModeUpdateUI();
                 FlowDataSaveMode saveMode = (FlowDataSaveMode)((this.m_comboBoxSaveMode.SelectedItem) as ComboBoxItem).Data;
                 this.m_flowDataParameter.SaveMode = saveMode;
                 if (saveMode == FlowDataSaveMode.APPEND)

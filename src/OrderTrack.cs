@@ -37,7 +37,7 @@ namespace SuperMap.Desktop
 		/// Each call moves the state one step forward through the STATE_ constants, starting from
 		/// 0.
 		/// </summary>
-		public void ChangeSate()
+		public void ChangeState()
 		{
 			m_state++;
 		}
