@@ -423,9 +423,9 @@ namespace SuperMap.Desktop
 							cell.Value = field.FieldName;
 						}
 					}
-					DataGridViewComboBoxCustomCell cell1 = this.m_dataGridViewFields.Rows[index].Cells[3]
+					DataGridViewComboBoxCustomCell fieldTypeCell = this.m_dataGridViewFields.Rows[index].Cells[3]
 						as DataGridViewComboBoxCustomCell;
-					cell1.Value = FieldTypeWrap.GetName(field.FieldType);
+					fieldTypeCell.Value = FieldTypeWrap.GetName(field.FieldType);
 					// The row's Tag holds the FlowDataField itself, so edits in the grid change
 					// the parameter's list directly.
 					this.m_dataGridViewFields.Rows[index].Tag = field;
@@ -498,19 +498,19 @@ namespace SuperMap.Desktop
 					if (e.ColumnIndex == 2)
 					{
 						string result = this.m_dataGridViewFields[e.ColumnIndex, e.RowIndex].Value.ToString();
-						List<FlowDataField> fieldInfos = m_flowDataParameter.GetFieldsConnectKey();
+						List<FlowDataField> fields = m_flowDataParameter.GetFieldsConnectKey();
 						// A target name is accepted only if no field already uses it. This keeps
 						// target names unique, and a duplicate choice is silently ignored.
-						bool flag = true;
-						foreach (FlowDataField flowDataField in fieldInfos)
+						bool isUnusedName = true;
+						foreach (FlowDataField flowDataField in fields)
 						{
 							if (flowDataField.FieldName.Equals(result))
 							{
-								flag = false;
+								isUnusedName = false;
 								break;
 							}
 						}
-						if (flag)
+						if (isUnusedName)
 						{
 							FlowDataField flowDataField = (FlowDataField)this.m_dataGridViewFields.Rows[e.RowIndex].Tag;
 

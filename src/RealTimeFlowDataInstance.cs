@@ -26,7 +26,7 @@ namespace SuperMap.Desktop
 		int memoryCount = 10000;
 		private RealTimeFlowDataParameter m_realTimeFlowDataParameter;
 		private Timer m_timerRefreshMap;
-		private Thread m_timerSaveData;
+		private Thread m_threadSaveData;
 		private IChannel m_channel;
 		private ConnectState m_connectState;
 
@@ -168,20 +168,20 @@ namespace SuperMap.Desktop
 							{
 								recordset.Batch.MaxRecordCount = GlobalParameters.MaxBatchEditRecordCount;
 								recordset.Batch.Begin();
-								foreach (var item1 in m_tempGeometries)
+								foreach (var geoData in m_tempGeometries)
 								{
 									try
 									{
 										// If the attribute values do not fit the recordset, the
 										// record is retried with its geometry alone; if that also
 										// fails, the record is skipped.
-										recordset.AddNew(item1.Geometry, item1.fieldValues);
+										recordset.AddNew(geoData.Geometry, geoData.fieldValues);
 									}
 									catch (Exception e)
 									{
 										try
 										{
-											recordset.AddNew(item1.Geometry);
+											recordset.AddNew(geoData.Geometry);
 										}
 										catch
 										{
@@ -326,8 +326,8 @@ namespace SuperMap.Desktop
 				}
 				if (m_realTimeFlowDataParameter.IsSaveData)
 				{
-					m_timerSaveData = ThreadWrap.CreateThread(SaveRealTimeData);
-					m_timerSaveData.Start();
+					m_threadSaveData = ThreadWrap.CreateThread(SaveRealTimeData);
+					m_threadSaveData.Start();
 				}
 			}
 			catch (Exception e)
@@ -365,10 +365,10 @@ namespace SuperMap.Desktop
 						m_timerRefreshMap.Dispose();
 						m_timerRefreshMap = null;
 					}
-					if (m_timerSaveData != null)
+					if (m_threadSaveData != null)
 					{
-						m_timerSaveData.Abort();
-						m_timerSaveData = null;
+						m_threadSaveData.Abort();
+						m_threadSaveData = null;
 					}
 					if (m_channel != null)
 					{

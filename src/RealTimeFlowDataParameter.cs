@@ -674,17 +674,17 @@ namespace SuperMap.Desktop
         /// <param name="fieldInfos">数据集的字段设置</param>
         private void ResetFieldInfo(DatasetVector datasetVector, FieldInfos fieldInfos)
         {
-            foreach (FlowDataField relationKeyValuePair in this.m_fieldsConnectKey)
+            foreach (FlowDataField flowDataField in this.m_fieldsConnectKey)
             {
-                if (!string.IsNullOrEmpty(relationKeyValuePair.FieldName) && fieldInfos.IndexOf(relationKeyValuePair.FieldName) == -1)
+                if (!string.IsNullOrEmpty(flowDataField.FieldName) && fieldInfos.IndexOf(flowDataField.FieldName) == -1)
                 {
                     FieldInfo fieldInfo = new FieldInfo();
-                    fieldInfo.Type = relationKeyValuePair.FieldType;
-                    if (!datasetVector.IsAvailableFieldName(relationKeyValuePair.FieldName))
+                    fieldInfo.Type = flowDataField.FieldType;
+                    if (!datasetVector.IsAvailableFieldName(flowDataField.FieldName))
                     {
-                        relationKeyValuePair.FieldName = datasetVector.GetAvailableFieldName(relationKeyValuePair.FieldName);
+                        flowDataField.FieldName = datasetVector.GetAvailableFieldName(flowDataField.FieldName);
                     }
-                    fieldInfo.Name = relationKeyValuePair.FieldName;
+                    fieldInfo.Name = flowDataField.FieldName;
                     fieldInfos.Add(fieldInfo);
                 }
             }
@@ -805,21 +805,21 @@ namespace SuperMap.Desktop
         {
             try
             {
-                XmlNodeList fieldInfos = parentNode.ChildNodes;
-                foreach (XmlNode node in fieldInfos)
+                XmlNodeList fieldNodes = parentNode.ChildNodes;
+                foreach (XmlNode node in fieldNodes)
                 {
                     XmlElement element = node as XmlElement;
-                    string newField = element.GetAttribute("Key");
-                    string newName = element.GetAttribute("Value");
-                    string newFieldName = element.GetAttribute("FieldName");
-                    string newFieldType = element.GetAttribute("FieldType");
-                    FieldType newFieldyType = FieldType.Text;
-                    if (!string.IsNullOrEmpty(newFieldType))
+                    string key = element.GetAttribute("Key");
+                    string value = element.GetAttribute("Value");
+                    string fieldName = element.GetAttribute("FieldName");
+                    string fieldTypeName = element.GetAttribute("FieldType");
+                    FieldType fieldType = FieldType.Text;
+                    if (!string.IsNullOrEmpty(fieldTypeName))
                     {
-                        newFieldyType = FieldTypeWrap.GetTypeByName(newFieldType);
+                        fieldType = FieldTypeWrap.GetTypeByName(fieldTypeName);
                     }
 
-                    this.m_fieldsConnectKey.Add(new FlowDataField(newField, newName, newFieldName, newFieldyType));
+                    this.m_fieldsConnectKey.Add(new FlowDataField(key, value, fieldName, fieldType));
                 }
             }
             catch (Exception ex)

@@ -175,7 +175,7 @@ namespace RealTimeFlowData.Tests
                 RealTimeFlowDataParameter parameter = NewParameter(service.Address);
                 ControlFlowData panel = StartFromPanel(parameter);
                 RealTimeFlowDataInstance instance = parameter.Instance;
-                Thread saveThread = Field<Thread>(instance, "m_timerSaveData");
+                Thread saveThread = Field<Thread>(instance, "m_threadSaveData");
                 IEventLoop loop = instance.Channel.EventLoop;
                 bool clicked = false;
                 // Stop is clicked while a refresh tick is running.
