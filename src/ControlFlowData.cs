@@ -144,8 +144,7 @@ namespace SuperMap.Desktop
                 for (int i = m_listViewInstances.SelectedItems.Count - 1; i >= 0; i--)
                 {
                     FlowDataListViewItem item = m_listViewInstances.SelectedItems[i] as FlowDataListViewItem;
-                    RealTimeFlowDataParameter parameter = item.FlowDataParameter;
-                    RealTimeFlowDataManager.FlowDataManager.RemoveRealTimeFlowDataParameter(parameter);
+                    RealTimeFlowDataManager.FlowDataManager.RemoveRealTimeFlowDataParameter(item.FlowDataParameter);
                     m_listViewInstances.Items.Remove(item);
                 }
                 //改变按钮状态
@@ -334,8 +333,7 @@ namespace SuperMap.Desktop
                 if (m_listViewInstances.SelectedItems.Count == 1)
                 {
                     FlowDataListViewItem item = m_listViewInstances.SelectedItems[0] as FlowDataListViewItem;
-                    RealTimeFlowDataParameter parameter = item .FlowDataParameter;
-                    m_controlFlowDataParameter.FlowDataParameter = parameter;
+                    m_controlFlowDataParameter.FlowDataParameter = item.FlowDataParameter;
                 }
                 CheckoutButtonEnable();
             }

@@ -521,8 +521,7 @@ namespace SuperMap.Desktop
 					{
 						FlowDataField field = (FlowDataField)m_dataGridViewFields.Rows[e.RowIndex].Tag;
 						string fieldTypeValue = this.m_dataGridViewFields[e.ColumnIndex, e.RowIndex].Value.ToString();
-						FieldType fieldType = FieldTypeWrap.GetTypeByName(fieldTypeValue);
-						field.FieldType = fieldType;
+						field.FieldType = FieldTypeWrap.GetTypeByName(fieldTypeValue);
 					}
 				}
 			}

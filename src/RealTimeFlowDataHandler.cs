@@ -70,7 +70,6 @@ namespace SuperMap.Desktop
                         // matched to a sent command; other types are ignored.
                         if (jsonObject.ContainsKey(JsonKey.KEY_ORDER_ID))
                         {
-                            string orderID = jsonObject.GetValue(JsonKey.KEY_ORDER_ID).ToString();
                             if (commandType == FlowDataCommand.RESPONSE_400 ||
                                 commandType == FlowDataCommand.RESPONSE_422 ||
                                 commandType == FlowDataCommand.RESPONSE_403 ||

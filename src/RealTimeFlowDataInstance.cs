@@ -114,7 +114,7 @@ namespace SuperMap.Desktop
 						geoData.Geometry = Toolkit.WKTToGeometry(geometry[JsonKey.KEY_GEOMETRY].ToString());
 					}
 
-					var values = ((JToken)geometry).Children();
+					var values = geometry.Children();
 					foreach (var item in values)
 					{
 						JProperty itemProperty = item as JProperty;
@@ -155,7 +155,7 @@ namespace SuperMap.Desktop
 				{
 					lock (objectLock)
 					{
-						Recordset recordset = (Recordset)m_realTimeFlowDataParameter.RecordsetMemory;
+						Recordset recordset = m_realTimeFlowDataParameter.RecordsetMemory;
 						if (recordset != null)
 						{
 							if (recordset.RecordCount > 0)

@@ -178,8 +178,7 @@ namespace SuperMap.Desktop
                     Datasource datasource = this.ResultDatasource;
                     if (datasource != null && datasource.Datasets.Contains(m_datasetName))
                     {
-                        Dataset ds = datasource.Datasets[m_datasetName];
-                        return (DatasetVector)ds;
+                        return (DatasetVector)datasource.Datasets[m_datasetName];
                     }
                 }
 
@@ -339,9 +338,7 @@ namespace SuperMap.Desktop
                     DatasourceConnectionInfo dataInfo = new DatasourceConnectionInfo();
                     dataInfo.EngineType = EngineType.Memory;
                     dataInfo.Alias = datasourceMemoryName;
-                    Datasource datasource = Application.ActiveApplication.Workspace.Datasources.Create(dataInfo);
-
-                    DatasourceMemory = datasource;
+                    DatasourceMemory = Application.ActiveApplication.Workspace.Datasources.Create(dataInfo);
                 }
                 //创建内存数据集
                 if (isNewMemorySource || IsNeedCreateMemoryDataset())
