@@ -20,9 +20,9 @@ namespace SuperMap.Desktop.CommonToolkit
             try
             {
                 JObject jsonObject = new JObject();
-                jsonObject.Add("ID", ApplicationInfoWrap.CurrentMachineInfo.MacAddr);
-                jsonObject.Add("Type", "100");
-                jsonObject.Add("Identify", "1");
+                jsonObject.Add(JsonKey.KEY_ID, ApplicationInfoWrap.CurrentMachineInfo.MacAddr);
+                jsonObject.Add(JsonKey.KEY_TYPE, FlowDataCommand.LOGIN.ToString());
+                jsonObject.Add(JsonKey.KEY_IDENTIFY, FlowDataCommand.IDENTIFY_SUBSCRIBE.ToString());
                 // Removes the Windows line breaks from the indented JSON so the command goes out
                 // on a single line.
                 stringCommand = jsonObject.ToString().Replace("\r\n", "");
@@ -45,9 +45,9 @@ namespace SuperMap.Desktop.CommonToolkit
                 JObject jsonObject = new JObject();
                 // The "Test" prefix keeps the test login ID separate from the ID of the real login
                 // from the same machine.
-                jsonObject.Add("ID", "Test" + ApplicationInfoWrap.CurrentMachineInfo.MacAddr);
-                jsonObject.Add("Type", "100");
-                jsonObject.Add("Identify", "1");
+                jsonObject.Add(JsonKey.KEY_ID, "Test" + ApplicationInfoWrap.CurrentMachineInfo.MacAddr);
+                jsonObject.Add(JsonKey.KEY_TYPE, FlowDataCommand.LOGIN.ToString());
+                jsonObject.Add(JsonKey.KEY_IDENTIFY, FlowDataCommand.IDENTIFY_SUBSCRIBE.ToString());
                 stringCommand = jsonObject.ToString().Replace("\r\n", "");
             }
             catch (Exception ex)
