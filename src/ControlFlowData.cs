@@ -56,7 +56,6 @@ namespace SuperMap.Desktop
                 m_listViewInstances.Scrollable = true;
                 m_listViewInstances.FullRowSelect = true;
                 m_listViewInstances.HeaderStyle = ColumnHeaderStyle.None;
-                m_listViewInstances.View = System.Windows.Forms.View.Details;
                 m_listViewInstances.MultiSelect = false;
                 // Holds one icon at index 0, the index used by every item added in
                 // AddNewFlowDataInstance.

@@ -652,7 +652,7 @@ namespace SuperMap.Desktop
 				this.Cursor = Cursors.WaitCursor;
 				NettyClient nettyClient = new NettyClient(m_flowDataParameter.Address);
 				nettyClient.Connect();
-				int index = 0;
+				int tickCount = 0;
 
 					// Any timer left by an earlier click is disposed first, so only one poll is
 					// running at a time. Each tick that ends a poll disposes its own timer.
@@ -695,8 +695,8 @@ namespace SuperMap.Desktop
                                 // The same counter is shared with the Ready branch. Ticks spent
                                 // waiting for the connection and ticks spent waiting for data add
                                 // up toward the one limit.
-                                index++;
-                                if (index >= MAXSLEEPTIMES)
+                                tickCount++;
+                                if (tickCount >= MAXSLEEPTIMES)
                                 {
                                     TimerDispose(timer);
                                     this.Invoke(new Action(() =>
@@ -710,8 +710,8 @@ namespace SuperMap.Desktop
 						}
 						else if (nettyClient.ConnectState == ConnectState.Ready)
 						{
-							index++;
-							if (index >= MAXSLEEPTIMES)
+							tickCount++;
+							if (tickCount >= MAXSLEEPTIMES)
 							{
 								TimerDispose(timer);
 								this.Invoke(new Action(() =>

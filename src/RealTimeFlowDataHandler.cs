@@ -119,7 +119,7 @@ namespace SuperMap.Desktop
                     {
                         // The text is written under the lock and the channel closed in the same
                         // step, so a reader sees the result only together with the close.
-                        m_resultStr = buffer.ToString(Encoding.UTF8);
+                        m_resultStr = strResult;
                         ctx.Channel.CloseAsync();
                     }
 
@@ -128,7 +128,7 @@ namespace SuperMap.Desktop
                 {
                     lock (m_syncRoot)
                     {
-                        m_resultStr = buffer.ToString(Encoding.UTF8);
+                        m_resultStr = strResult;
                         ctx.Channel.CloseAsync();
                     }
 
